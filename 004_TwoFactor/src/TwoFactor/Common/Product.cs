@@ -3,7 +3,7 @@ using System;
 using System.IO;
 using System.Reflection;
 
-namespace VirtualPrinter.Admin
+namespace TwoFactor.Common
 {
     /// <summary>
     /// Static lookup of product paths and branding from the server's registry keys. Nothing is

@@ -7,7 +7,7 @@ using System.Threading;
 using IniParser;
 using IniParser.Model;
 
-namespace VirtualPrinter.Admin
+namespace TwoFactor.Common
 {
 	/// <summary>
 	/// A language that has a lang*.ini file. Lang objects sort by native name, and ToString returns

@@ -3,7 +3,7 @@ using IniParser;
 using IniParser.Model;
 using IniParser.Parser;
 
-namespace VirtualPrinter.Admin
+namespace TwoFactor.Common
 {
 	/// <summary>
 	/// Reads AppControl.ini, trying UTF-16 and then UTF-8. The constructor throws when neither
