@@ -29,7 +29,7 @@ namespace OneLicense
                     log.Info("Software is not installed or not configured for v14 license");
                     return;
                 }
-                var latestInventory = new Inventory(model);
+                var latestInventory = new Inventory(inventoryFile);
                 // The result is discarded. The call is made for what it logs.
                 Inventory.GetIsVirtualMachine(InventoryChecker.log);
                 log.Info("Latest inventory:");

@@ -201,6 +201,7 @@ namespace OneLicense
     internal static class LicenseKey
     {
         internal const string ComputerId = "ComputerID";
+        internal const string LicenseId = "LicenseID";
         internal const string HardwareId = "HardwareID";
         internal const string Notice = "Notice";
         internal const string Edition = "Edition";

@@ -40,6 +40,11 @@ namespace OneLicense {
 
 		private static UnifiedLicense _current = null;
 
+		/// <summary>
+		/// The software the current license is read for, set by Refresh.
+		/// </summary>
+		private static string currentModel = null;
+
 		internal static string TemporaryFilePath {
 			get {
 				Directory.CreateDirectory(Path.GetTempPath());
@@ -49,7 +54,15 @@ namespace OneLicense {
 			}
 		}
 
+		internal string Model { get; private set; }
+
+		internal string LicenseFilePath {
+			get { return this.licenseFileName; }
+		}
+
 		internal string LicenseId { get; private set; }
+
+		internal string ComputerId { get; private set; } = "";
 
 		internal string HardwareId { get; private set; }
 
@@ -61,11 +74,12 @@ namespace OneLicense {
 
 		internal Dictionary<string, LicenseSupport> Supports { get; private set; } = new Dictionary<string, LicenseSupport>();
 
-		internal UnifiedLicenseStatus Status { get; private set; } = UnifiedLicenseStatus.FailureReadingFile;
+		internal LicenseStatus Status { get; private set; } = LicenseStatus.FailureReadingFile;
 
 		private static Dictionary<string, bool> enabledSoftwares = new Dictionary<string, bool>();
 
 		private UnifiedLicense() {
+			this.Model = currentModel;
 			this.licenseFileName = DefaultLicenseFileName;
 			this.isActivation = false;
 			this.Load();
@@ -80,16 +94,20 @@ namespace OneLicense {
 			this.Load();
 		}
 
+		internal bool GetLicenseIsCurrentlyValid() {
+			return GetLicenseIsCurrentlyValid(this.Model);
+		}
+
 		internal bool GetLicenseIsCurrentlyValid(string software) {
 			// Expiry is checked on every call against the current clock, not once at load.
-			if (string.IsNullOrEmpty(software) || this.Status != UnifiedLicenseStatus.Valid || !this.Products.ContainsKey(software)) {
+			if (string.IsNullOrEmpty(software) || this.Status != LicenseStatus.Valid || !this.Products.ContainsKey(software)) {
 				return false;
 			}
 			return !this.Products[software].GetIsLicenseExpired();
 		}
 
 		internal bool GetSupportIsCurrentlyValid(string software) {
-			if (string.IsNullOrEmpty(software) || this.Status != UnifiedLicenseStatus.Valid || !this.Supports.ContainsKey(software)) {
+			if (string.IsNullOrEmpty(software) || this.Status != LicenseStatus.Valid || !this.Supports.ContainsKey(software)) {
 				return false;
 			}
 			return !this.Supports[software].GetIsSupportExpired();
@@ -109,13 +127,101 @@ namespace OneLicense {
 			return UnifiedLicense.enabledSoftwares[software];
 		}
 
-		internal static void Refresh() {
-			UnifiedLicense._current = null;
+		internal bool TryGetProduct(string software, out LicenseProduct product) {
+			return this.Products.TryGetValue(software ?? "", out product);
 		}
 
-		internal static void ActivateAll(string licenseFileName) {
+		internal bool GetIsTrial() {
+			return this.TryGetProduct(this.Model, out LicenseProduct product) && product.Type == LicenseType.Trial;
+		}
+
+		/// <summary>
+		/// Whole days left before the trial of the current software ends; 0 once it has ended.
+		/// </summary>
+		internal int GetTrialRemainingDays() {
+			if (!this.TryGetProduct(this.Model, out LicenseProduct product) || product.GetIsLicenseExpired()) {
+				return 0;
+			}
+			return (int)Math.Ceiling((product.Expires - DateTime.Now).TotalDays);
+		}
+
+		internal int GetUsers() {
+			return this.TryGetProduct(this.Model, out LicenseProduct product) ? product.Users : 0;
+		}
+
+		/// <summary>
+		/// Drops the license read so far, so the next access to Current reads it again for the
+		/// software. Online, the license server is first asked for this machine's license: an
+		/// answer replaces the license once it activates, a refusal is kept for the status text.
+		/// </summary>
+		internal static void Refresh(string software, bool online) {
+			UnifiedLicense.currentModel = software;
+			UnifiedLicense._current = null;
+			if (online) {
+				string response;
+				if (LicenseApi.RetrieveCheckedLicense(Inventory.Current.HardwareId, out response) == TaskResult.Success) {
+					string licenseFileName = TemporaryFilePath;
+					File.WriteAllText(licenseFileName, response, Encoding.UTF8);
+					Logger.Debug("Checked license activation: " + Activate(software, licenseFileName));
+				}
+				else {
+					LicenseApiResponse.Save(response, software);
+				}
+				UnifiedLicense._current = null;
+			}
+		}
+
+		/// <summary>
+		/// Writes the command that runs the software's activation, which GetIsEnabled and
+		/// ActivateAll read.
+		/// </summary>
+		internal static bool Register(string software, string commandPath) {
+			try {
+				Registry.SetValue(LicenseRegistryKey, software, commandPath);
+				UnifiedLicense.enabledSoftwares.Remove(software);
+				return true;
+			}
+			catch (Exception e) {
+				Logger.Error(e);
+				return false;
+			}
+		}
+
+		/// <summary>
+		/// Registers the software and, when it has no valid license yet, asks the license server
+		/// for its first one, a trial. True once the software holds a valid license.
+		/// </summary>
+		internal static bool Setup(string software, string commandPath) {
+			if (!Register(software, commandPath)) {
+				return false;
+			}
+			Refresh(software, false);
+			if (!Current.GetLicenseIsCurrentlyValid()) {
+				string response;
+				if (LicenseApi.RetrieveTrialLicense(Inventory.Current.HardwareId, software, out response) != TaskResult.Success) {
+					LicenseApiResponse.Save(response, software);
+					return false;
+				}
+				string licenseFileName = TemporaryFilePath;
+				File.WriteAllText(licenseFileName, response, Encoding.UTF8);
+				Activate(software, licenseFileName);
+				Refresh(software, false);
+			}
+			return Current.GetLicenseIsCurrentlyValid();
+		}
+
+		/// <summary>
+		/// Activates the license file for the software, then, once it succeeded, hands it on to the
+		/// other registered softwares.
+		/// </summary>
+		internal static ActivationResult ActivateAll(string software, string licenseFileName) {
 			if (string.IsNullOrEmpty(licenseFileName)) {
 				throw new ArgumentException("license file name is null or empty");
+			}
+
+			ActivationResult result = Activate(software, licenseFileName);
+			if (result != ActivationResult.Success && result != ActivationResult.SuccessExpired) {
+				return result;
 			}
 
 			// OpenSubKey takes a path relative to LocalMachine, so the hive prefix is cut from the
@@ -123,10 +229,14 @@ namespace OneLicense {
 			using (RegistryKey softwaresKey = Registry.LocalMachine.OpenSubKey(LicenseRegistryKey.Remove(0, @"HKEY_LOCAL_MACHINE\".Length))) {
 				if (softwaresKey != null) {
 					foreach (string softwareName in softwaresKey.GetValueNames()) {
+						// Only the other softwares' commands; the key also holds activation values.
+						if (softwareName == software || !LicenseModel.GetAll().Contains(softwareName)) {
+							continue;
+						}
 						try {
 							string command = (string) softwaresKey.GetValue(softwareName);
 							if (!string.IsNullOrEmpty(command)) {
-								LogProxy.Debug("Executing command: " + command + " /activate \"" + licenseFileName + "\"");
+								Logger.Debug("Executing command: " + command + " /activate \"" + licenseFileName + "\"");
 								Process process = new Process {
 									StartInfo = {
 										UseShellExecute = false,
@@ -142,12 +252,13 @@ namespace OneLicense {
 							}
 						}
 						catch (Exception e) {
-							LogProxy.Error("An error occured while executing activation for subscribed software: " + softwareName);
-							LogProxy.Error(e);
+							Logger.Error("An error occured while executing activation for subscribed software: " + softwareName);
+							Logger.Error(e);
 						}
 					}
 				}
 			}
+			return result;
 		}
 
 		internal static ActivationResult Activate(string software, string licenseFileName, string destinationLicenseFileName = DefaultLicenseFileName) {
@@ -164,22 +275,24 @@ namespace OneLicense {
 			ActivationResult activationResult = ActivationResult.FailureInvalidFile;
 			try {
 				UnifiedLicense temp = new UnifiedLicense(licenseFileName);
-				if (temp.Status == UnifiedLicenseStatus.Valid) {
+				if (temp.Status == LicenseStatus.Valid) {
 					if (!temp.Products.ContainsKey(software)) {
-						LogProxy.Error("Failed to activate license: software is not in license");
+						Logger.Error("Failed to activate license: software is not in license");
 						activationResult = ActivationResult.FailureWrongSoftware;
 					}
 					else if (temp.GetTrialActivations(software) > 3) {
-						LogProxy.Error("Failed to activate license: number of trials is greater than the maximum autorized");
+						Logger.Error("Failed to activate license: number of trials is greater than the maximum autorized");
 						activationResult = ActivationResult.FailureTooManyTrials;
 					}
 					else {
-						LogProxy.Debug("license activated successfully");
+						Logger.Debug("license activated successfully");
 						// The inventory is saved before the license is copied, because a later
 						// non-activation load checks the hardware id against inventory.ini.
 						Inventory.Current.Save("inventory.ini");
 						File.Copy(licenseFileName, destinationLicenseFileName, overwrite: true);
-						activationResult = ActivationResult.Success;
+						Registry.SetValue(LicenseRegistryKey, RegistryKeyName.ActivationPrefix + software, temp.LicenseId);
+						RegistryIntegrity.Keep(temp.HardwareId);
+						activationResult = temp.Products[software].GetIsLicenseExpired() ? ActivationResult.SuccessExpired : ActivationResult.Success;
 					}
 				}
 				else {
@@ -189,7 +302,7 @@ namespace OneLicense {
 				}
 			}
 			catch {
-				LogProxy.Error("Failed to activate license: license is invalid");
+				Logger.Error("Failed to activate license: license is invalid");
 				activationResult = ActivationResult.FailureInvalidFile;
 			}
 			return activationResult;
@@ -198,13 +311,13 @@ namespace OneLicense {
 		private void Load() {
 			// Status keeps its FailureReadingFile default until a check sets it.
 			if (!File.Exists(this.licenseFileName)) {
-				this.Status = UnifiedLicenseStatus.FailureReadingFile;
+				this.Status = LicenseStatus.FailureReadingFile;
 				return;
 			}
 
 			// The comparison is case-sensitive, so ".INI" is rejected.
 			if (!".ini".Equals(Path.GetExtension(this.licenseFileName))) {
-				this.Status = UnifiedLicenseStatus.FailureWrongFileType;
+				this.Status = LicenseStatus.FailureWrongFileType;
 				return;
 			}
 
@@ -215,33 +328,33 @@ namespace OneLicense {
 
 				IniData data = parser.ReadFile(this.licenseFileName, Encoding.UTF8);
 				if (!data.Sections.ContainsSection(LicenseSection.Main)) {
-					LogProxy.Error("Failed to parse main section: section 'main' is missing");
-					this.Status = UnifiedLicenseStatus.FailureInvalidFile;
+					Logger.Error("Failed to parse main section: section 'main' is missing");
+					this.Status = LicenseStatus.FailureInvalidFile;
 					return;
 				}
 				if (!data[LicenseSection.Main].ContainsKey(LicenseKey.LicenseId)) {
-					LogProxy.Error("Failed to parse main section: 'licenseid' key is missing");
-					this.Status = UnifiedLicenseStatus.FailureInvalidFile;
+					Logger.Error("Failed to parse main section: 'licenseid' key is missing");
+					this.Status = LicenseStatus.FailureInvalidFile;
 					return;
 				}
 				if (!data[LicenseSection.Main].ContainsKey(LicenseKey.HardwareId)) {
-					LogProxy.Error("Failed to parse main section: 'hardwareid' key is missing");
-					this.Status = UnifiedLicenseStatus.FailureInvalidFile;
+					Logger.Error("Failed to parse main section: 'hardwareid' key is missing");
+					this.Status = LicenseStatus.FailureInvalidFile;
 					return;
 				}
 				if (!data[LicenseSection.Main].ContainsKey(LicenseKey.Notice)) {
-					LogProxy.Error("Failed to parse main section: 'notice' key is missing");
-					this.Status = UnifiedLicenseStatus.FailureInvalidFile;
+					Logger.Error("Failed to parse main section: 'notice' key is missing");
+					this.Status = LicenseStatus.FailureInvalidFile;
 					return;
 				}
 				if (!data.Sections.ContainsSection(LicenseSection.Signature)) {
-					LogProxy.Error("Failed to parse signature section: section 'signature' is missing");
-					this.Status = UnifiedLicenseStatus.FailureInvalidFile;
+					Logger.Error("Failed to parse signature section: section 'signature' is missing");
+					this.Status = LicenseStatus.FailureInvalidFile;
 					return;
 				}
 				if (!data[LicenseSection.Signature].ContainsKey(LicenseKey.Signature)) {
-					LogProxy.Error("Failed to parse signature section: 'signature' key is missing");
-					this.Status = UnifiedLicenseStatus.FailureInvalidFile;
+					Logger.Error("Failed to parse signature section: 'signature' key is missing");
+					this.Status = LicenseStatus.FailureInvalidFile;
 					return;
 				}
 
@@ -249,6 +362,7 @@ namespace OneLicense {
 				this.HardwareId = data[LicenseSection.Main][LicenseKey.HardwareId];
 				this.Notice = data[LicenseSection.Main][LicenseKey.Notice];
 				this.Signature = data[LicenseSection.Signature][LicenseKey.Signature];
+				this.ComputerId = data[LicenseSection.Main][LicenseKey.ComputerId] ?? "";
 
 				// A later section with the same product or support name replaces the earlier one.
 				// One bad section fails the whole file.
@@ -259,8 +373,8 @@ namespace OneLicense {
 							this.Products[product.Name] = product;
 						}
 						catch (Exception e) {
-							LogProxy.Error("Failed to parse product section: " + e.Message);
-							this.Status = UnifiedLicenseStatus.FailureInvalidFile;
+							Logger.Error("Failed to parse product section: " + e.Message);
+							this.Status = LicenseStatus.FailureInvalidFile;
 							return;
 						}
 					}
@@ -270,40 +384,40 @@ namespace OneLicense {
 							this.Supports[support.Name] = support;
 						}
 						catch (Exception e) {
-							LogProxy.Error("Failed to parse support section: " + e.Message);
-							this.Status = UnifiedLicenseStatus.FailureInvalidFile;
+							Logger.Error("Failed to parse support section: " + e.Message);
+							this.Status = LicenseStatus.FailureInvalidFile;
 							return;
 						}
 					}
 				}
 			}
 			catch (Exception e) {
-				LogProxy.Error("An error occured while parsing license file");
-				LogProxy.Error(e);
-				this.Status = UnifiedLicenseStatus.FailureReadingFile;
+				Logger.Error("An error occured while parsing license file");
+				Logger.Error(e);
+				this.Status = LicenseStatus.FailureReadingFile;
 				return;
 			}
 
 			// The signature is checked first, so the limit and hardware checks only ever see
 			// signed content.
 			if (!IsSignatureValid()) {
-				LogProxy.Error("Failed to parse license file: signature is invalid");
-				this.Status = UnifiedLicenseStatus.FailureInvalidSignature;
+				Logger.Error("Failed to parse license file: signature is invalid");
+				this.Status = LicenseStatus.FailureInvalidSignature;
 				return;
 			}
 			if (!IsLicenseFileValid()) {
-				LogProxy.Error("Failed to parse license file: license information is invalid");
-				this.Status = UnifiedLicenseStatus.FailureInvalidFile;
+				Logger.Error("Failed to parse license file: license information is invalid");
+				this.Status = LicenseStatus.FailureInvalidFile;
 				return;
 			}
 			if (!IsHardwareValid()) {
-				LogProxy.Error("Failed to parse license file: hardware is invalid");
-				this.Status = UnifiedLicenseStatus.FailureInvalidHardware;
+				Logger.Error("Failed to parse license file: hardware is invalid");
+				this.Status = LicenseStatus.FailureInvalidHardware;
 				return;
 			}
 
-			LogProxy.Debug("License activated successfully");
-			this.Status = UnifiedLicenseStatus.Valid;
+			Logger.Debug("License activated successfully");
+			this.Status = LicenseStatus.Valid;
 		}
 
 		private bool IsLicenseFileValid() {
@@ -326,19 +440,19 @@ namespace OneLicense {
 				return true;
 			}
 			catch (Exception e) {
-				LogProxy.Error("An error occured while validating license file");
-				LogProxy.Error(e);
+				Logger.Error("An error occured while validating license file");
+				Logger.Error(e);
 			}
 			return false;
 		}
 
 		private bool IsSignatureValid() {
 			if (string.IsNullOrEmpty(Signature)) {
-				LogProxy.Debug("signature is null or empty");
+				Logger.Debug("signature is null or empty");
 				return false;
 			}
 			if (!File.Exists(licenseFileName)) {
-				LogProxy.Debug("license file does not exist");
+				Logger.Debug("license file does not exist");
 				return false;
 			}
 
@@ -351,8 +465,8 @@ namespace OneLicense {
 				return Cryptography.Verify(this.Signature, content);
 			}
 			catch (Exception e) {
-				LogProxy.Error("An error occured while validating signature");
-				LogProxy.Error(e);
+				Logger.Error("An error occured while validating signature");
+				Logger.Error(e);
 			}
 			return false;
 		}
@@ -374,8 +488,8 @@ namespace OneLicense {
 				}
 			}
 			catch (Exception e) {
-				LogProxy.Error("An error occured while validating hardware");
-				LogProxy.Error(e);
+				Logger.Error("An error occured while validating hardware");
+				Logger.Error(e);
 			}
 			return false;
 		}
