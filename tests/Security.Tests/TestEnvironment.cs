@@ -1,9 +1,12 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
 
@@ -40,6 +43,61 @@ namespace Security.Tests
             if (Directory.Exists(registry)) Directory.Delete(registry, true);
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registry);
             Registry.SetValue(LicenseKey, "HttpOnly", 1);
+            Flush(@"SOFTWARE\Digital River\License");
+            // The browser stand-in, found as Mono looks for it (see stubs/xdg-open).
+            string stubs = Path.Combine(RepositoryRoot, "stubs");
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(stubs, "browser") + Path.PathSeparator + stubs + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            Environment.SetEnvironmentVariable("XDG_OPEN_RECORD", OpenedAddressesFile);
+            File.Delete(OpenedAddressesFile);
+        }
+
+        /// <summary>
+        /// Where the browser stand-in records the addresses it is asked to open.
+        /// </summary>
+        internal static string OpenedAddressesFile => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "opened-addresses.log");
+
+        /// <summary>
+        /// Runs a program of this repository the way a user does, with mono, and returns its exit
+        /// code. A program still running after the timeout is stopped and gives -1.
+        /// </summary>
+        internal static int Run(string program, string arguments, int timeoutSeconds = 60)
+        {
+            using (var process = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, program) + "\" " + arguments) { UseShellExecute = false }))
+            {
+                if (process.WaitForExit(timeoutSeconds * 1000))
+                {
+                    return process.ExitCode;
+                }
+                process.Kill();
+                return -1;
+            }
+        }
+
+        /// <summary>
+        /// Runs the action on the first form of the given types that opens, from the message loop
+        /// of whatever modal dialog is showing.
+        /// </summary>
+        internal static void WhenShown(Action<Form> action, params string[] formTypeNames)
+        {
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => formTypeNames.Contains(f.GetType().Name) && f.Visible);
+                if (form != null)
+                {
+                    timer.Stop();
+                    action(form);
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>
+        /// Calls a private event handler of a control, as a click on it does.
+        /// </summary>
+        internal static void Click(object control, string handler)
+        {
+            control.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { control, EventArgs.Empty });
         }
 
         /// <summary>
@@ -61,7 +119,20 @@ namespace Security.Tests
                 server.StandardOutput.ReadLine();
             }
             OneLicense.ProxyCommand.Execute(new[] { "/proxy", "/set", "/host", "127.0.0.1", "/port", serverPort.ToString() });
+            Flush(@"SOFTWARE\Digital River\proxy");
             return serverPort;
+        }
+
+        /// <summary>
+        /// Mono writes a changed registry key to disk a few seconds later; a program started at once
+        /// would not see the change yet. This writes it now.
+        /// </summary>
+        internal static void Flush(string machineSubKey)
+        {
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(machineSubKey, true))
+            {
+                key.Flush();
+            }
         }
 
         private static string FindRepositoryRoot()

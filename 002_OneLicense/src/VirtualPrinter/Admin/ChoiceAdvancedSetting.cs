@@ -1,3 +1,5 @@
+using TwoFactor.Common;
+
 namespace VirtualPrinter.Admin
 {
 	/// <summary>

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using log4net;
 using OneLicense;
 using VirtualPrinter.Admin.Helpers;
+using TwoFactor.Common;
 
 namespace VirtualPrinter.Admin
 {

@@ -3,6 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 using OneLicense;
 using VirtualPrinter.Admin.Helpers;
+using TwoFactor.Common;
 
 namespace VirtualPrinter.Admin
 {

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.ServiceProcess;
 using System.Windows.Forms;
 using VirtualPrinter.Admin.Helpers;
+using TwoFactor.Common;
 
 namespace VirtualPrinter.Admin
 {

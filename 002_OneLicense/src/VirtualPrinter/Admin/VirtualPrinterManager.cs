@@ -4,6 +4,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using VirtualPrinter.Admin.Helpers;
+using TwoFactor.Common;
 
 namespace VirtualPrinter.Admin
 {
@@ -274,8 +275,8 @@ namespace VirtualPrinter.Admin
                             }
                         }
                     }
+                    subkeyParent.Close();
                 }
-                subkeyParent.Close();
             }
             return isInstalled;
         }

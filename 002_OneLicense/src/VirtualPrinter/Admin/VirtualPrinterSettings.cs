@@ -4,6 +4,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Threading;
+using TwoFactor.Common;
 
 namespace VirtualPrinter.Admin
 {

@@ -4,6 +4,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
+using TwoFactor.Common;
 
 namespace VirtualPrinter.Admin.Helpers
 {
@@ -21,9 +22,10 @@ namespace VirtualPrinter.Admin.Helpers
         /// </summary>
         internal static void ShellExecute(string fileName, string arguments = "", string workingDirectory = "", string verb = "", bool useShellExecute = false, ProcessWindowStyle windowStyle = ProcessWindowStyle.Normal, bool wait = false)
         {
-            if (string.IsNullOrEmpty(workingDirectory))
+            if (string.IsNullOrEmpty(workingDirectory) && File.Exists(fileName))
             {
-                // Defaults to the program's own folder. A bare file name gives an empty directory.
+                // Defaults to the program's own folder. A bare file name gives an empty directory,
+                // and an address to open (https://...) has no folder.
                 workingDirectory = Path.GetDirectoryName(fileName);
             }
 
