@@ -33,6 +33,17 @@ namespace Security.Tests
 
         internal static readonly string RepositoryRoot = FindRepositoryRoot();
 
+        /// <summary>
+        /// The SMS gateway account the stand-in server accepts.
+        /// </summary>
+        internal const string TwilioAccountId = "AC0123456789abcdef0123456789abcdef";
+        internal const string TwilioAuthToken = "0123456789abcdef0123456789abcdef";
+
+        /// <summary>
+        /// Where the stand-in server keeps the SMS it accepts.
+        /// </summary>
+        internal static string SentMessagesFile => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sent-messages.jsonl");
+
         private static Process server;
         private static int serverPort;
 
@@ -49,6 +60,7 @@ namespace Security.Tests
             Environment.SetEnvironmentVariable("PATH", Path.Combine(stubs, "browser") + Path.PathSeparator + stubs + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
             Environment.SetEnvironmentVariable("XDG_OPEN_RECORD", OpenedAddressesFile);
             File.Delete(OpenedAddressesFile);
+            File.Delete(SentMessagesFile);
         }
 
         /// <summary>
@@ -111,7 +123,8 @@ namespace Security.Tests
                 listener.Start();
                 serverPort = ((IPEndPoint)listener.LocalEndpoint).Port;
                 listener.Stop();
-                server = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(RepositoryRoot, "stubs", "standin-server.py") + "\" --port " + serverPort + " --parent " + Process.GetCurrentProcess().Id)
+                server = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(RepositoryRoot, "stubs", "standin-server.py") + "\" --port " + serverPort + " --parent " + Process.GetCurrentProcess().Id
+                    + " --twilio-account " + TwilioAccountId + ":" + TwilioAuthToken + " --messages \"" + SentMessagesFile + "\"")
                 {
                     UseShellExecute = false,
                     RedirectStandardOutput = true

@@ -4,7 +4,7 @@ using System.Xml;
 using System.IO;
 using System.Diagnostics;
 
-namespace VirtualPrinter.Admin
+namespace TwoFactor.Common
 {
     public enum LicenseType
     {
@@ -22,10 +22,10 @@ namespace VirtualPrinter.Admin
     /// Holds the licence as reported by the helper program; fields keep their constructor defaults
     /// when the helper output lacks them or cannot be parsed.
     /// </summary>
-    public class VirtualPrinterLicense
+    public class TwoFactorLicense
     {
-        private static readonly ILog log = LogManager.GetLogger("VirtualPrinterLicense");
-        private static VirtualPrinterLicense _current = null;
+        private static readonly ILog log = LogManager.GetLogger("TwoFactorLicense");
+        private static TwoFactorLicense _current = null;
 
         public bool IsValid;
         public string Software;
@@ -38,7 +38,7 @@ namespace VirtualPrinter.Admin
         public int Users;
         public string SerialNumber;
 
-        private VirtualPrinterLicense()
+        private TwoFactorLicense()
         {
             this.IsValid = false;
             Software = "";
@@ -55,7 +55,7 @@ namespace VirtualPrinter.Admin
         /// Loaded once and cached; call Refresh after an activation so the next read asks the
         /// helper again.
         /// </summary>
-        public static VirtualPrinterLicense Current
+        public static TwoFactorLicense Current
         {
             get
             {
@@ -142,10 +142,10 @@ namespace VirtualPrinter.Admin
             return result;
         }
 
-        private static VirtualPrinterLicense Load()
+        private static TwoFactorLicense Load()
         {
             log.Debug("Loading VPrinter license...");
-            VirtualPrinterLicense result = new VirtualPrinterLicense();
+            TwoFactorLicense result = new TwoFactorLicense();
             ResetFileAttributes("licenseVP.lic");
 
             //Use SVCR to process the license
