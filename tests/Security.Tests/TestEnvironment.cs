@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -86,22 +87,86 @@ namespace Security.Tests
         }
 
         /// <summary>
-        /// Runs the action on the first form of the given types that opens, from the message loop
-        /// of whatever modal dialog is showing.
+        /// Answers the dialogs a test opens, in order: each step acts on the next form of its type
+        /// that is on top (shown and not disabled by a dialog over it), from the message loop of
+        /// whatever modal dialog is showing.
         /// </summary>
-        internal static void WhenShown(Action<Form> action, params string[] formTypeNames)
+        internal static void Script(params (string Form, Action<Form> Act)[] steps)
         {
+            int next = 0;
             var timer = new Timer { Interval = 200 };
             timer.Tick += (sender, e) =>
             {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => formTypeNames.Contains(f.GetType().Name) && f.Visible);
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == steps[next].Form && f.Visible && f.Enabled);
                 if (form != null)
                 {
-                    timer.Stop();
-                    action(form);
+                    Action<Form> act = steps[next].Act;
+                    if (++next == steps.Length) timer.Stop();
+                    // Acted on after this tick, so that a dialog the action opens does not hold the
+                    // timer.
+                    form.BeginInvoke(act, form);
                 }
             };
             timer.Start();
+        }
+
+        /// <summary>
+        /// A step that notes the text of a message box and presses one of its buttons.
+        /// </summary>
+        internal static (string, Action<Form>) Box(string button, List<string> texts = null)
+        {
+            return ("MessageBoxForm", form =>
+            {
+                texts?.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
+                form.Controls.OfType<Button>().First(b => b.Text == button).PerformClick();
+            });
+        }
+
+        /// <summary>
+        /// A step that picks a file in an open file dialog.
+        /// </summary>
+        internal static (string, Action<Form>) ChooseFile(string path)
+        {
+            return ("DialogForm", form =>
+            {
+                form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                form.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+            });
+        }
+
+        /// <summary>
+        /// Which activation dialog the action opens (it is closed at once), or null.
+        /// </summary>
+        internal static string ActivationDialogOpenedBy(Action action)
+        {
+            string opened = null;
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && (f is OneLicense.LicenseActivationForm || f is OneLicense.LicenseOfflineActivationForm));
+                if (form != null)
+                {
+                    timer.Stop();
+                    opened = form.GetType().Name;
+                    form.Close();
+                }
+            };
+            timer.Start();
+            action();
+            timer.Stop();
+            return opened;
+        }
+
+        /// <summary>
+        /// Lets the message loop run until the condition holds, for at most ten seconds.
+        /// </summary>
+        internal static void WaitFor(Func<bool> condition)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition() && watch.Elapsed < TimeSpan.FromSeconds(10))
+            {
+                Application.DoEvents();
+            }
         }
 
         /// <summary>

@@ -118,12 +118,12 @@ namespace Security.Tests
                 var list = control.Controls.OfType<ListView>().Single();
                 Assert.Equal(new[] { "Run the tool on logon", "No" }, list.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
 
-                TestEnvironment.WhenShown(dialog =>
+                TestEnvironment.Script(("SettingForm", dialog =>
                 {
                     var choices = (ComboBox)dialog.Controls.Find("comboBoxValue", true).Single();
                     choices.SelectedIndex = 0;
                     ((Button)dialog.Controls.Find("buttonSave", true).Single()).PerformClick();
-                }, "SettingForm");
+                }));
                 list.Items[0].Selected = true;
                 TestEnvironment.Click(control, "ListViewSettings_ItemActivate");
 
@@ -145,26 +145,18 @@ namespace Security.Tests
                 Assert.Contains("Computer name: " + Environment.MachineName, texts);
                 Assert.Equal(new[] { "Activate your license", "Buy Now", "Refresh" }, control.Controls.Find("flowLayoutPanelTiles", true).Single().Controls.OfType<Tile>().Where(t => t.Visible).Select(t => t.Title));
 
-                Assert.Equal("LicenseActivationForm", ActivationDialogOpenedBy(control));
+                Assert.Equal("LicenseActivationForm", TestEnvironment.ActivationDialogOpenedBy(() => TestEnvironment.Click(control, "TileActivate_TileClick")));
                 Registry.SetValue(TestEnvironment.LicenseKey, "Offline", 1);
-                Assert.Equal("LicenseOfflineActivationForm", ActivationDialogOpenedBy(control));
+                Assert.Equal("LicenseOfflineActivationForm", TestEnvironment.ActivationDialogOpenedBy(() => TestEnvironment.Click(control, "TileActivate_TileClick")));
 
                 TestEnvironment.Click(control, "TileBuyNow_TileClick");
-                WaitFor(() => File.Exists(TestEnvironment.OpenedAddressesFile));
+                TestEnvironment.WaitFor(() => File.Exists(TestEnvironment.OpenedAddressesFile));
                 Assert.Contains("https://www.printshop.example/addons.php", File.ReadAllLines(TestEnvironment.OpenedAddressesFile));
             }
 
             string file = Path.Combine(Path.GetTempPath(), "vp-chosen.ini");
             File.WriteAllText(file, "[Main]\nLicenseID=L\nHardwareID=H\nNotice=\n[ProductVPrinter]\nUsers=5\n[Signature]\nSignature=c2ln\n");
             Assert.Equal("The license signature is not valid.", LicenseTranslations.GetActivationFailureText(UnifiedLicense.ActivateAll("VPrinter", file)));
-        }
-
-        private static string ActivationDialogOpenedBy(LicenseControl control)
-        {
-            string opened = null;
-            TestEnvironment.WhenShown(form => { opened = form.GetType().Name; form.Close(); }, "LicenseActivationForm", "LicenseOfflineActivationForm");
-            TestEnvironment.Click(control, "TileActivate_TileClick");
-            return opened;
         }
 
         private static Form Host(Control control)
@@ -178,15 +170,6 @@ namespace Security.Tests
         private static string[] Texts(Control control)
         {
             return new[] { control.Text }.Concat(control.Controls.Cast<Control>().SelectMany(Texts)).ToArray();
-        }
-
-        private static void WaitFor(Func<bool> condition)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!condition() && watch.Elapsed < TimeSpan.FromSeconds(10))
-            {
-                Application.DoEvents();
-            }
         }
 
         private static void PlaceSetupStandIn()

@@ -34,8 +34,8 @@ namespace TwoFactor.Admin
     private void Translate()
     {
       radioButtonDisabled.Text = TwoFactor.Common.Lang.Translate("twofactor", "disabled");
-      radioButtonController.Text = TwoFactor.Common.Lang.Translate("twofactor", "controller").Replace("%PRODUCT%", TwoFactor.Common.Product.Name);
-      radioButtonApplications.Text = TwoFactor.Common.Lang.Translate("twofactor", "applications").Replace("%PRODUCT%", TwoFactor.Common.Product.Name);
+      radioButtonController.Text = TwoFactor.Common.Lang.Translate("twofactor", "controller").Replace("%PRODUCT%", TwoFactor.Common.Product.BrandName);
+      radioButtonApplications.Text = TwoFactor.Common.Lang.Translate("twofactor", "applications").Replace("%PRODUCT%", TwoFactor.Common.Product.BrandName);
       labelControllerUrl.Text = TwoFactor.Common.Lang.Translate("twofactor", "controllerurl");
       buttonEdit.Text = TwoFactor.Common.Lang.Translate("twofactor", "edit");
       buttonHelp.Text = TwoFactor.Common.Lang.Translate("twofactor", "help");
@@ -87,16 +87,16 @@ namespace TwoFactor.Admin
     }
 
     /// <summary>
-    /// A unified "2FA" license takes precedence, and the product's own license is checked only
+    /// A unified TwoFA license takes precedence, and the product's own license is checked only
     /// without it.
     /// </summary>
     private void RefreshOnLicenseChanged()
     {
-      if (OneLicense.UnifiedLicense.GetIsEnabled("2FA"))
+      if (OneLicense.UnifiedLicense.GetIsEnabled(OneLicense.LicenseModel.TwoFA))
       {
         tileLicense.Title = TwoFactor.Admin.Model.LicenseTranslations.GetStatusText();
 
-        if (OneLicense.UnifiedLicense.Current.GetLicenseIsCurrentlyValid("2FA"))
+        if (OneLicense.UnifiedLicense.Current.GetLicenseIsCurrentlyValid(OneLicense.LicenseModel.TwoFA))
         {
           tileLicense.Icon = Properties.Resources.status_ok;
           bool enabled = new TwoFactor.Common.TwoFactorSettings().IsEnabled();
@@ -217,7 +217,7 @@ namespace TwoFactor.Admin
     {
       // The help link opens only for this product name. BeginInvoke starts the browser after the
       // click has been handled.
-      if (TwoFactor.Common.Product.Name == "MelvoVo")
+      if (TwoFactor.Common.Product.BrandName == "MelvoVo")
       {
         this.BeginInvoke((MethodInvoker)delegate ()
         {

@@ -26,7 +26,7 @@ namespace TwoFactor.Admin
             this.InitializeComponent();
 
             // We need to detect if the device has access to activation portal
-            if (OneLicense.UnifiedLicense.GetIsEnabled("2FA"))
+            if (OneLicense.UnifiedLicense.GetIsEnabled(OneLicense.LicenseModel.TwoFA))
             {
                 doneEvent = new AutoResetEvent(false);
                 // The placeholders are replaced by the inventory hash and the machine name, which
@@ -48,7 +48,7 @@ namespace TwoFactor.Admin
             // Underscores in the translated title are shown as spaces.
             this.tileActivate.Title = Lang.Translate("V6", "m81").Replace('_', ' ');
             this.groupBoxLicenseStatus.Text = " " + Lang.Translate("V6", "m71") + " ";
-            if (OneLicense.UnifiedLicense.GetIsEnabled("2FA"))
+            if (OneLicense.UnifiedLicense.GetIsEnabled(OneLicense.LicenseModel.TwoFA))
             {
                 this.labelSerialNumber.Text = "License ID:";
             }
@@ -62,16 +62,16 @@ namespace TwoFactor.Admin
         private void RefreshLicenseStatus()
         {
             // New licensing
-            if (OneLicense.UnifiedLicense.GetIsEnabled("2FA"))
+            if (OneLicense.UnifiedLicense.GetIsEnabled(OneLicense.LicenseModel.TwoFA))
             {
                 this.labelStatus.Text = LicenseTranslations.GetStatusText();
-                if (OneLicense.UnifiedLicense.Current.Status == OneLicense.LicenseStatus.LicensedOk)
+                if (OneLicense.UnifiedLicense.Current.Status == OneLicense.LicenseStatus.Valid)
                 {
                     this.textBoxSerialNumber.Text = OneLicense.UnifiedLicense.Current.LicenseId;
                 }
                 else
                 {
-                    // Any status other than LicensedOk shows this placeholder instead of a license
+                    // Any status other than Valid shows this placeholder instead of a license
                     // ID.
                     this.textBoxSerialNumber.Text = "ERROR";
                 }
@@ -84,7 +84,7 @@ namespace TwoFactor.Admin
             // Legacy licensing
             if (TwoFactorLicense.Current.IsValid)
             {
-                if (TwoFactorLicense.Current.Type == LicenseType.TRIAL)
+                if (TwoFactorLicense.Current.Type == LicenseType.Trial)
                 {
                     // Negative remaining days are shown as 0.
                     this.labelStatus.Text = Lang.Translate("admintool", "m128")
@@ -111,7 +111,7 @@ namespace TwoFactor.Admin
         private void TileActivate_TileClick(object sender, EventArgs e)
         {
             // New licensing
-            if (OneLicense.UnifiedLicense.GetIsEnabled("2FA"))
+            if (OneLicense.UnifiedLicense.GetIsEnabled(OneLicense.LicenseModel.TwoFA))
             {
                 var translations = new OneLicense.LicenseActivationTranslations
                 {
@@ -134,21 +134,21 @@ namespace TwoFactor.Admin
                 // and then do the activation process
                 if (this.isOnline)
                 {
-                    var form = new OneLicense.LicenseActivationForm(this.activationUrl, licenseFile, translations);
+                    var form = new OneLicense.LicenseActivationForm(OneLicense.FormAction.Activation, translations);
                     if (form.ShowDialog() == DialogResult.OK)
                     {
+                        licenseFile = form.LicenseFilePath;
                         success = true;
                     }
                 }
                 else
                 {
-                    var form = new OneLicense.LicenseOfflineActivationForm(OneLicense.Inventory.Current.Hash, translations);
+                    var form = new OneLicense.LicenseOfflineActivationForm(OneLicense.FormAction.Activation, translations);
 
                     if (form.ShowDialog() == DialogResult.OK)
                     {
-                        // Offline activation replaces the temporary path with the file the user
-                        // picked. Online activation keeps the temporary path, where the activation
-                        // form is given the file to write.
+                        // Each form gives the file to activate: the one the user picked offline,
+                        // the one the activation page wrote online.
                         licenseFile = form.LicenseFilePath;
                         success = true;
                     }
@@ -158,8 +158,8 @@ namespace TwoFactor.Admin
                 {
                     // Activate, then refresh, then redraw. Redrawing before the refresh would show
                     // the previous license state.
-                    OneLicense.UnifiedLicense.ActivateAll(licenseFile);
-                    OneLicense.UnifiedLicense.Refresh();
+                    OneLicense.UnifiedLicense.ActivateAll(OneLicense.LicenseModel.TwoFA, licenseFile);
+                    OneLicense.UnifiedLicense.Refresh(OneLicense.LicenseModel.TwoFA, false);
                     RefreshLicenseStatus();
                     (this.ParentForm as MainForm).RefreshButtonsStates();
                 }
@@ -179,12 +179,12 @@ namespace TwoFactor.Admin
                 if (this.openFileDialog.ShowDialog() == DialogResult.OK && File.Exists(this.openFileDialog.FileName))
                 {
                     LicenseActivationResult licenseResult = TwoFactorLicense.Activate(this.openFileDialog.FileName);
-                    if (licenseResult == LicenseActivationResult.VALID_ACTIVATED)
+                    if (licenseResult == LicenseActivationResult.Success)
                     {
                         TwoFactorLicense.Refresh();
                         (this.ParentForm as MainForm).RefreshButtonsStates();
                         string serialNumber = Lang.Translate("twofactor", "serialnumber") + " " + Regex.Replace(TwoFactorLicense.Current.SerialNumber, ".{3}", "$0 ").TrimEnd();
-                        if (TwoFactorLicense.Current.Type == LicenseType.TRIAL)
+                        if (TwoFactorLicense.Current.Type == LicenseType.Trial)
                         {
                             MessageBox.Show(Lang.Translate("twofactor", "triallicenseactivated") + "\r\n\r\n" + serialNumber + "\r\n\r\n" + Lang.Translate("twofactor", "licensetrial").Replace("%DAYS%", TwoFactorLicense.Current.RemainingDays.ToString()), Lang.Translate("twofactor", "license"));
                         }
@@ -195,7 +195,7 @@ namespace TwoFactor.Admin
                         // refresh form
                         this.RefreshLicenseStatus();
                     }
-                    else if (LicenseActivationResult.TOO_MANY_TRIALS == licenseResult)
+                    else if (LicenseActivationResult.FailureTooManyTrials == licenseResult)
                     {
                         MessageBox.Show(Lang.Translate("twofactor", "toomanytriallicenses") + "\r\n" + Lang.Translate("twofactor", "buylicense"), Lang.Translate("twofactor", "warning"));
                     }
@@ -217,7 +217,7 @@ namespace TwoFactor.Admin
             {
                 // Written on the worker thread and read on the UI thread only after the event wait
                 // in the click handler.
-                this.isOnline = OneLicense.LicenseUtils.IsUrlReachable(this.activationUrl);
+                this.isOnline = OneLicense.LicenseApi.IsLicenseServerOnline();
             }
             finally
             {

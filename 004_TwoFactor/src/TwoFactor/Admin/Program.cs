@@ -43,7 +43,7 @@ namespace TwoFactor.Admin
                 if ((args[0] == "/activate") && (args.Length > 1))
                 {
                     // The returned value is discarded.
-                    UnifiedLicense.GetIsEnabled("2FA");
+                    UnifiedLicense.GetIsEnabled(LicenseModel.TwoFA);
                 }
                 Environment.Exit(0);
             }
