@@ -9,9 +9,11 @@ It is not the vendor's service, and grants nothing they would.
   checks the account and its credentials (--twilio-account SID:TOKEN) and the numbers as the real
   API does, keeps each message it accepts (one JSON object a line in --messages) and answers with
   the real API's status codes and JSON.
+- RDS-Knight update server: GET /rdsknight/latestversion answers the latest version number
+  (--latest-version) as plain text.
 
 Usage: standin-server.py [--port 8080] [--parent PID] [--twilio-account SID:TOKEN ...]
-                         [--messages messages.jsonl]
+                         [--messages messages.jsonl] [--latest-version 1.0]
 """
 import argparse
 import base64
@@ -42,6 +44,8 @@ class Handler(BaseHTTPRequestHandler):
         messages = MESSAGES_PATH.match(path)
         if messages and self.command == "POST":
             self.send_sms(messages.group(1))
+        elif path == "/rdsknight/latestversion":
+            self.answer(200, "text/plain", self.server.latest_version)
         elif path == "/licensing/ping":
             self.answer(200, "text/plain", "OK")
         elif path.startswith(("/licensing/activation/", "/licensing/rehost/")):
@@ -106,10 +110,12 @@ def main():
     parser.add_argument("--parent", type=int, help="stop once this process has ended")
     parser.add_argument("--twilio-account", action="append", default=[], metavar="SID:TOKEN")
     parser.add_argument("--messages", help="file that keeps the accepted messages")
+    parser.add_argument("--latest-version", default="1.0", help="version the update server announces")
     options = parser.parse_args()
     server = ThreadingHTTPServer(("127.0.0.1", options.port), Handler)
     server.accounts = dict(account.split(":", 1) for account in options.twilio_account)
     server.messages = options.messages
+    server.latest_version = options.latest_version
     if options.parent:
         threading.Thread(target=watch_parent, args=(options.parent, server), daemon=True).start()
     print("stand-in server listening on 127.0.0.1:%d" % options.port, flush=True)

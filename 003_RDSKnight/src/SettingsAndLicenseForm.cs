@@ -1,5 +1,6 @@
 using Microsoft.Win32;
 using RDS_Knight_Common;
+using License = RDS_Knight_Common.License;
 using System;
 using System.ComponentModel;
 using System.IO;

@@ -149,7 +149,7 @@ namespace Security.Tests
         [Fact]
         public void ALicenseFileIsRefused()
         {
-            Assert.Equal(LicenseStatus.NoLicense, License.Load().Status);
+            Assert.Equal(LicenseStatus.InvalidFile, License.Load().Status);
 
             string file = Path.Combine(Path.GetTempPath(), "rds-knight.lic");
             File.WriteAllText(file, "[License]\nProductID=P-1\nLicenseID=ABCDEFGH\nType=permanent\nUsers=5\n[Software]\nType=Ultimate\n[Signature]\nSignature=c2lnbmF0dXJl\n");

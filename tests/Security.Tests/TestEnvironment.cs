@@ -70,6 +70,16 @@ namespace Security.Tests
         internal static string OpenedAddressesFile => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "opened-addresses.log");
 
         /// <summary>
+        /// Whether the browser stand-in is asked to open the address, within ten seconds.
+        /// </summary>
+        internal static bool Opened(string address)
+        {
+            Func<bool> opened = () => File.Exists(OpenedAddressesFile) && File.ReadAllLines(OpenedAddressesFile).Contains(address);
+            WaitFor(opened);
+            return opened();
+        }
+
+        /// <summary>
         /// Runs a program of this repository the way a user does, with mono, and returns its exit
         /// code. A program still running after the timeout is stopped and gives -1.
         /// </summary>

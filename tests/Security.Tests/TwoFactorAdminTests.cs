@@ -75,8 +75,7 @@ namespace Security.Tests
                 Assert.Equal("No valid license. Click here to activate your license.", home.Controls.Find("tileLicense", true).Cast<Tile>().Single().Title);
 
                 TestEnvironment.Click(home, "ButtonHelp_Click");
-                TestEnvironment.WaitFor(() => File.Exists(TestEnvironment.OpenedAddressesFile) && File.ReadAllText(TestEnvironment.OpenedAddressesFile).Contains("twofactorauthentication"));
-                Assert.Contains("https://www.vendor.example/docs/twofactorauthentication", File.ReadAllLines(TestEnvironment.OpenedAddressesFile));
+                Assert.True(TestEnvironment.Opened("https://www.vendor.example/docs/twofactorauthentication"));
 
                 TestEnvironment.Click(home, "TileLicense_TileClick");
                 Assert.NotNull(FindPage<LicenseControl>(window));

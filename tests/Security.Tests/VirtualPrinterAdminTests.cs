@@ -150,8 +150,7 @@ namespace Security.Tests
                 Assert.Equal("LicenseOfflineActivationForm", TestEnvironment.ActivationDialogOpenedBy(() => TestEnvironment.Click(control, "TileActivate_TileClick")));
 
                 TestEnvironment.Click(control, "TileBuyNow_TileClick");
-                TestEnvironment.WaitFor(() => File.Exists(TestEnvironment.OpenedAddressesFile));
-                Assert.Contains("https://www.printshop.example/addons.php", File.ReadAllLines(TestEnvironment.OpenedAddressesFile));
+                Assert.True(TestEnvironment.Opened("https://www.printshop.example/addons.php"));
             }
 
             string file = Path.Combine(Path.GetTempPath(), "vp-chosen.ini");

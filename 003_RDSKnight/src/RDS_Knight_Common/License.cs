@@ -11,7 +11,6 @@ namespace RDS_Knight_Common
 {
     public enum LicenseStatus
     {
-        NoLicense,
         InvalidFile,
         Trial,
         License
@@ -36,7 +35,10 @@ namespace RDS_Knight_Common
     /// </summary>
     public class License
     {
-        public LicenseStatus Status { get; private set; } = LicenseStatus.NoLicense;
+        /// <summary>
+        /// InvalidFile also when there is no licence file.
+        /// </summary>
+        public LicenseStatus Status { get; private set; } = LicenseStatus.InvalidFile;
 
         public LicenseType Type { get; private set; } = LicenseType.Trial;
 
@@ -68,7 +70,6 @@ namespace RDS_Knight_Common
             {
                 return license;
             }
-            license.Status = LicenseStatus.InvalidFile;
             try
             {
                 var legacy = new LegacyLicense(LicenseModel.Security, "RDS-Knight", GetVersion());
