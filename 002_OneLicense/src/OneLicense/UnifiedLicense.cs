@@ -160,15 +160,21 @@ namespace OneLicense {
 			if (online) {
 				string response;
 				if (LicenseApi.RetrieveCheckedLicense(Inventory.Current.HardwareId, out response) == TaskResult.Success) {
-					string licenseFileName = TemporaryFilePath;
-					File.WriteAllText(licenseFileName, response, Encoding.UTF8);
-					Logger.Debug("Checked license activation: " + Activate(software, licenseFileName));
+					Logger.Debug("Checked license activation: " + ActivateAnswer(software, response));
 				}
 				else {
 					LicenseApiResponse.Save(response, software);
 				}
-				UnifiedLicense._current = null;
 			}
+		}
+
+		/// <summary>
+		/// Activates a license the license server answered with.
+		/// </summary>
+		private static ActivationResult ActivateAnswer(string software, string license) {
+			string licenseFileName = TemporaryFilePath;
+			File.WriteAllText(licenseFileName, license, Encoding.UTF8);
+			return Activate(software, licenseFileName);
 		}
 
 		/// <summary>
@@ -202,9 +208,7 @@ namespace OneLicense {
 					LicenseApiResponse.Save(response, software);
 					return false;
 				}
-				string licenseFileName = TemporaryFilePath;
-				File.WriteAllText(licenseFileName, response, Encoding.UTF8);
-				Activate(software, licenseFileName);
+				ActivateAnswer(software, response);
 				Refresh(software, false);
 			}
 			return Current.GetLicenseIsCurrentlyValid();
