@@ -27,18 +27,27 @@ namespace RDS_Knight
             // it, so the handler does not refresh the texts a second time.
             comboBoxLang.SelectedItem = langs[Lang.Current];
 
-            try
-            {
-                FullVersion = System.IO.File.ReadAllText("version.txt");
-            }
-            catch
-            {
-                FullVersion = Assembly.GetExecutingAssembly().GetName().Version.Major + "." + Assembly.GetExecutingAssembly().GetName().Version.Minor;
-            }
+            FullVersion = GetFullVersion();
 
             // This also loads the licence, because RefreshTranslatedTexts ends with
             // RefreshLicenseTexts.
             RefreshTranslatedTexts();
+        }
+
+        /// <summary>
+        /// The version shown: version.txt when there is one, else the program's major and minor
+        /// version.
+        /// </summary>
+        internal static string GetFullVersion()
+        {
+            try
+            {
+                return System.IO.File.ReadAllText("version.txt");
+            }
+            catch
+            {
+                return Assembly.GetExecutingAssembly().GetName().Version.Major + "." + Assembly.GetExecutingAssembly().GetName().Version.Minor;
+            }
         }
 
 

@@ -30,14 +30,21 @@ namespace RDS_Knight_Common
         }
 
         /// <summary>
-        /// Whether the user (domain\name, in any letter case) is on the users whitelist, kept as a
-        /// semicolon-separated list.
+        /// The users on the whitelist (domain\name), kept as a semicolon-separated list.
+        /// </summary>
+        public string[] GetWhitelistedUsers()
+        {
+            return Values["Global"]["WhitelistedUsers"]
+                .Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)
+                .Select(user => user.Trim()).ToArray();
+        }
+
+        /// <summary>
+        /// Whether the user (domain\name, in any letter case) is on the users whitelist.
         /// </summary>
         public static bool IsUserWhitelisted(string fullName)
         {
-            return Load().Values["Global"]["WhitelistedUsers"]
-                .Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)
-                .Any(user => user.Trim().Equals(fullName, StringComparison.OrdinalIgnoreCase));
+            return Load().GetWhitelistedUsers().Any(user => user.Equals(fullName, StringComparison.OrdinalIgnoreCase));
         }
 
         private static IniData GetDefaultData()
