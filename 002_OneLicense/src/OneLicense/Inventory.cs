@@ -125,35 +125,17 @@ namespace OneLicense
         /// <summary>
         /// Whether this (saved) inventory still describes the other one (usually this machine). The
         /// address lists compare as sets: every saved address must still be present, and added ones
-        /// are no change.
+        /// are no change. InventoryChecker logs the differences; log only gets the verdict.
         /// </summary>
         internal bool CompareTo(Inventory other, ILog log = null)
         {
-            bool isSame = true;
             Dictionary<string, string> otherEntries = other.GetEntries();
-            foreach (KeyValuePair<string, string> entry in GetEntries())
-            {
-                if (entry.Key == InventoryKey.MacAddresses || entry.Key == InventoryKey.IpAddresses)
-                {
-                    continue;
-                }
-                string otherValue = otherEntries[entry.Key];
-                if (!entry.Value.Equals(otherValue))
-                {
-                    ProxyLogger.Info(entry.Key + " differs: [" + entry.Value + "] vs [" + otherValue + "]", log);
-                    isSame = false;
-                }
-            }
-            if (!new HashSet<string>(MacAddresses).IsSubsetOf(other.MacAddresses))
-            {
-                ProxyLogger.Info(InventoryKey.MacAddresses + " differs", log);
-                isSame = false;
-            }
-            if (!new HashSet<string>(IpAddresses).IsSubsetOf(other.IpAddresses))
-            {
-                ProxyLogger.Info(InventoryKey.IpAddresses + " differs", log);
-                isSame = false;
-            }
+            bool isSame = GetEntries()
+                .Where(entry => entry.Key != InventoryKey.MacAddresses && entry.Key != InventoryKey.IpAddresses)
+                .All(entry => entry.Value.Equals(otherEntries[entry.Key]))
+                && new HashSet<string>(MacAddresses).IsSubsetOf(other.MacAddresses)
+                && new HashSet<string>(IpAddresses).IsSubsetOf(other.IpAddresses);
+            ProxyLogger.Debug("Inventory is the same: " + isSame, log);
             return isSame;
         }
 
