@@ -1,4 +1,3 @@
-using System.Security.Cryptography;
 using OtpNet;
 
 namespace TwoFactor.Common.TwoFactor
@@ -23,12 +22,7 @@ namespace TwoFactor.Common.TwoFactor
 		/// </summary>
 		internal string CreateSecret(int bits)
 		{
-			byte[] key = new byte[bits / 8];
-			using (var random = RandomNumberGenerator.Create())
-			{
-				random.GetBytes(key);
-			}
-			return Base32Encoding.ToString(key);
+			return Base32Encoding.ToString(KeyGeneration.GenerateRandomKey(bits / 8));
 		}
 
 		/// <summary>
