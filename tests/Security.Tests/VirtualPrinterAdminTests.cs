@@ -153,7 +153,10 @@ namespace Security.Tests
                 Assert.True(TestEnvironment.Opened("https://www.printshop.example/addons.php"));
             }
 
-            string file = Path.Combine(Path.GetTempPath(), "vp-chosen.ini");
+            // The online form's file is read as a license and refused for its signature alone.
+            string file;
+            using (var form = new LicenseActivationForm(FormAction.Activation, null))
+                file = form.LicenseFilePath;
             File.WriteAllText(file, "[Main]\nLicenseID=L\nHardwareID=H\nNotice=\n[ProductVPrinter]\nUsers=5\n[Signature]\nSignature=c2ln\n");
             Assert.Equal("The license signature is not valid.", LicenseTranslations.GetActivationFailureText(UnifiedLicense.ActivateAll("VPrinter", file)));
         }

@@ -12,8 +12,9 @@ namespace OneLicense
     {
         /// <summary>
         /// The vendor's public key is not part of these sources. In its place stands a 2048-bit
-        /// modulus drawn from SHA-512 of a fixed phrase: no factorisation of it is known to anyone,
-        /// so no private key signs for it and every signature fails.
+        /// modulus drawn from SHA-512 of a fixed phrase. It has small factors (3, 3 and 211), but
+        /// the 2037-bit rest is composite and its factors are unknown, so its full factorisation
+        /// is unknown: no private key exists for it and every signature fails.
         /// </summary>
         private static readonly byte[] Modulus = DrawModulus("OneLicense: no private key exists for this modulus");
 

@@ -16,7 +16,7 @@ namespace OneLicense
         /// The license is written to this temporary path, which is fixed when the form is created;
         /// callers read it after an OK result.
         /// </summary>
-        internal string LicenseFilePath { get; private set; } = LicenseUtils.GetTemporaryLicenseFile();
+        internal string LicenseFilePath { get; private set; } = UnifiedLicense.TemporaryFilePath;
 
         internal LicenseActivationForm(FormAction action, LicenseActivationTranslations translations)
         {

@@ -296,6 +296,9 @@ namespace OneLicense {
 						File.Copy(licenseFileName, destinationLicenseFileName, overwrite: true);
 						Registry.SetValue(LicenseRegistryKey, RegistryKeyName.ActivationPrefix + software, temp.LicenseId);
 						RegistryIntegrity.Keep(temp.HardwareId);
+						if (temp.Products[software].Type == LicenseType.Trial) {
+							Registry.SetValue(LicenseRegistryKey, RegistryKeyName.TrialPrefix + software, temp.GetTrialActivations(software));
+						}
 						activationResult = temp.Products[software].GetIsLicenseExpired() ? ActivationResult.SuccessExpired : ActivationResult.Success;
 					}
 				}
@@ -498,8 +501,13 @@ namespace OneLicense {
 			return false;
 		}
 
+		/// <summary>
+		/// The trial activations of the software on this machine, counted under the license
+		/// registry key, with the one this license asks for when its product is a trial.
+		/// </summary>
 		private int GetTrialActivations(string software) {
-			return 1;
+			int activations = (int)LicenseUtils.GetRegistryValue(LicenseRegistryKey, RegistryKeyName.TrialPrefix + software, 0);
+			return this.Products[software].Type == LicenseType.Trial ? activations + 1 : activations;
 		}
 	}
 }
