@@ -25,7 +25,7 @@ namespace RDS_Knight
                     e.Graphics.DrawImage(item.Image, x, e.Bounds.Top + (e.Bounds.Height - 16) / 2, 16, 16);
                     x += 20;
                 }
-                TextRenderer.DrawText(e.Graphics, Items[e.Index].ToString(), e.Font, new Rectangle(x, e.Bounds.Top, e.Bounds.Right - x, e.Bounds.Height), e.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+                TextRenderer.DrawText(e.Graphics, Items[e.Index].ToString(), e.Font, new Rectangle(x, e.Bounds.Top, e.Bounds.Right - x, e.Bounds.Height), e.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.NoPrefix);
             }
             e.DrawFocusRectangle();
             base.OnDrawItem(e);

@@ -25,15 +25,12 @@ namespace System.DirectoryServices.AccountManagement
 
     public class PrincipalContext : IDisposable
     {
-        public ContextType ContextType { get; private set; }
-
         public PrincipalContext(ContextType contextType)
         {
             if (contextType == ContextType.Domain)
             {
                 throw new PrincipalServerDownException("The server could not be contacted: this machine belongs to no domain.");
             }
-            ContextType = contextType;
         }
 
         public void Dispose()
@@ -46,8 +43,6 @@ namespace System.DirectoryServices.AccountManagement
         public PrincipalContext Context { get; private set; }
 
         public string SamAccountName { get; set; }
-
-        public string Name { get; set; }
 
         protected Principal(PrincipalContext context)
         {
@@ -78,7 +73,7 @@ namespace System.DirectoryServices.AccountManagement
                 int uid;
                 if (int.TryParse(fields[2], out uid) && (uid == 0 || (uid >= 1000 && uid != 65534)))
                 {
-                    yield return new UserPrincipal(Context) { SamAccountName = fields[0], Name = fields[0] };
+                    yield return new UserPrincipal(Context) { SamAccountName = fields[0] };
                 }
             }
         }
@@ -92,7 +87,7 @@ namespace System.DirectoryServices.AccountManagement
 
         internal override IEnumerable<Principal> FindAll()
         {
-            return ReadAccounts("/etc/group").Select(fields => (Principal)new GroupPrincipal(Context) { SamAccountName = fields[0], Name = fields[0] });
+            return ReadAccounts("/etc/group").Select(fields => (Principal)new GroupPrincipal(Context) { SamAccountName = fields[0] });
         }
     }
 

@@ -23,11 +23,8 @@ namespace Microsoft.Deployment.WindowsInstaller
 
     public class Record : IDisposable
     {
-        private readonly object[] fields;
-
         public Record(params object[] fields)
         {
-            this.fields = fields;
         }
 
         public void Dispose()

@@ -20,8 +20,11 @@ namespace TwoFactor.Admin
 
     internal MainForm()
     {
+      SuspendLayout();
       Text = Lang.Translate("twofactor", "title") + " - " + Product.BrandName;
       BackColor = Color.White;
+      AutoScaleDimensions = new SizeF(6F, 13F);
+      AutoScaleMode = AutoScaleMode.Font;
       ClientSize = new Size(1006, 639);
       FormBorderStyle = FormBorderStyle.FixedDialog;
       MaximizeBox = false;
@@ -56,6 +59,7 @@ namespace TwoFactor.Admin
       buttonLicense = CreateMenuButton(Lang.Translate("twofactor", "license"), Properties.Resources.license, (sender, e) => DisplayLicense());
       tableLayoutPanelMain.Controls.Add(flowLayoutPanelMenu, 0, 2);
       Controls.Add(tableLayoutPanelMain);
+      ResumeLayout(false);
 
       // Refresh first so that the pages read the current license state.
       UnifiedLicense.Refresh(LicenseModel.TwoFA, false);
