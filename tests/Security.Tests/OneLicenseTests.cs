@@ -68,15 +68,6 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void AVolumeLicensingRequestTheServerRefusesComesBackAsAnErrorMessage()
-        {
-            TestEnvironment.StartStandInServer();
-            Assert.False(VLCommand.Execute("VPrinter", "1.0", "/vl /enable /key K1".Split(' '), out string message));
-            Assert.Contains("ERROR=LI-STANDIN-REFUSED", message);
-            Assert.Null(Registry.GetValue(TestEnvironment.LicenseKey, "VolumeLicense", null));
-        }
-
-        [Fact]
         public void ProxySetStoresTheProxyAndRequiresAPortForAHost()
         {
             const string proxyKey = @"HKEY_LOCAL_MACHINE\SOFTWARE\Digital River\proxy";

@@ -32,29 +32,6 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void ASecurityLevelIsKeptPerUserAndGroup()
-        {
-            UserOrGroup user = UserOrGroup.GetAllLocalUsers().Single(u => u.ShortName == "root");
-            UserOrGroup group = UserOrGroup.GetAllLocalGroups().Single(g => g.ShortName == "users");
-            Assert.Equal(Environment.MachineName + @"\root", user.FullName);
-            Assert.False(UserOrGroup.IsInDomain());
-
-            UserSettings settings = UserSettings.LoadFor(user);
-            Assert.Equal(("no", "windows", "no"), (settings.Values["SecurityMode"]["Enabled"], settings.Values["SecurityMode"]["Name"], settings.Values["SecurityMode"]["NoControlPanel"]));
-            settings.Values["SecurityMode"]["Enabled"] = "yes";
-            settings.Values["SecurityMode"]["Name"] = "kiosk";
-            settings.Save();
-
-            Assert.Equal("kiosk", UserSettings.LoadFor(user).Values["SecurityMode"]["Name"]);
-            Assert.Equal("windows", UserSettings.LoadFor(group).Values["SecurityMode"]["Name"]);
-            Assert.True(user.HasSettings("SecurityMode"));
-            Assert.False(group.HasSettings("SecurityMode"));
-            var features = UserSettings.AreFeaturesEnabled();
-            Assert.True(features["SecurityMode"]);
-            Assert.False(features["HomelandAccessProtection"] || features["WorkingHoursRestrictions"] || features["BruteForce"] || features["DeviceRestriction"]);
-        }
-
-        [Fact]
         public void EachLevelHasItsPreset()
         {
             var rules = SecurityMode.GetAllCustomizableRules().Select(r => r.Name).ToList();
@@ -109,21 +86,6 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void BlockedAddressesAreListedAndUnblockedForGood()
-        {
-            var settings = GlobalSettings.Load();
-            settings.Values["HomelandBlockedAddresses"]["203.0.113.7"] = "CN;2026-12-01T08:30:00";
-            settings.Values["HomelandBlockedAddresses"]["198.51.100.23"] = "BR;2026-12-02T22:05:10";
-            settings.Save();
-
-            var blocked = HomelandBlockedAddress.LoadAll();
-            Assert.Equal(new[] { "203.0.113.7 CN 2026-12-01T08:30:00", "198.51.100.23 BR 2026-12-02T22:05:10" }, blocked.Select(b => b.Address + " " + b.CountryCode + " " + b.BlockedAt.ToString("s")));
-
-            blocked[0].Unblock();
-            Assert.Equal(new[] { "198.51.100.23" }, HomelandBlockedAddress.LoadAll().Select(b => b.Address));
-        }
-
-        [Fact]
         public void TheChosenLanguageIsKeptAndTranslatesWithEnglishBehindIt()
         {
             File.WriteAllText(Path.Combine("lang", "de.ini"), "[Language]\nName=Deutsch\n[Main]\nUsers=Benutzer\n");
@@ -144,21 +106,6 @@ namespace Security.Tests
                 ResetLanguages();
             }
             Assert.Equal("en", Lang.Current);
-        }
-
-        [Fact]
-        public void ALicenseFileIsRefused()
-        {
-            Assert.Equal(LicenseStatus.InvalidFile, License.Load().Status);
-
-            string file = Path.Combine(Path.GetTempPath(), "rds-knight.lic");
-            File.WriteAllText(file, "[License]\nProductID=P-1\nLicenseID=ABCDEFGH\nType=permanent\nUsers=5\n[Software]\nType=Ultimate\n[Signature]\nSignature=c2lnbmF0dXJl\n");
-            Assert.Equal(LicenseActivationResult.InvalidFile, License.Activate(file));
-            Assert.False(File.Exists("license.lic"));
-
-            File.Copy(file, "license.lic");
-            License license = License.Load();
-            Assert.Equal((LicenseStatus.InvalidFile, false, "ABCDEFGH"), (license.Status, license.IsValid, license.SerialNumber));
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -37,6 +36,10 @@ namespace Security.Tests
                 Assert.Equal("This license file is not valid. Please contact us.", texts.Single());
                 Assert.False(File.Exists("license.lic"));
             }
+
+            File.Copy(file, "license.lic");
+            License license = License.Load();
+            Assert.Equal((LicenseStatus.InvalidFile, false, "ABCDEF"), (license.Status, license.IsValid, license.SerialNumber));
         }
 
         [Fact]
@@ -157,13 +160,24 @@ namespace Security.Tests
         [Fact]
         public void EachStartCommandOpensItsDialog()
         {
-            foreach (string argument in new[] { "", "/securitymodes", "/homeland" })
+            foreach (var start in new[] { (new string[0], "SettingsAndLicenseForm"), (new[] { "/securitymodes" }, "SecurityModesForm"), (new[] { "/homeland" }, "HomelandAccessProtectionForm") })
             {
-                using (var process = Process.Start(new ProcessStartInfo("mono", "RDS_Knight.exe " + argument) { UseShellExecute = false }))
+                string opened = null;
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += (sender, e) =>
                 {
-                    Assert.False(process.WaitForExit(4000), "RDS_Knight.exe " + argument + " ended");
-                    process.Kill();
-                }
+                    Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible);
+                    if (form != null)
+                    {
+                        timer.Stop();
+                        opened = form.GetType().Name;
+                        form.Close();
+                    }
+                };
+                timer.Start();
+                // The program's own start, which runs the dialog until it is closed.
+                typeof(SettingsAndLicenseForm).Assembly.EntryPoint.Invoke(null, new object[] { start.Item1 });
+                Assert.Equal(start.Item2, opened);
             }
         }
 

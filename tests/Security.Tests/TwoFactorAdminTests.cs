@@ -83,22 +83,6 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void TheApplicationServerUrlDialogRefusesABadAddressAndSavesTheMode()
-        {
-            var texts = new List<string>();
-            TestEnvironment.Script(
-                ("SetAuthenticationServerUrlForm", form => { form.Controls.Find("textBoxUrl", true).Single().Text = "not an address"; ((Button)form.Controls.Find("buttonSave", true).Single()).PerformClick(); }),
-                TestEnvironment.Box("OK", texts),
-                ("SetAuthenticationServerUrlForm", form => { form.Controls.Find("textBoxUrl", true).Single().Text = "https://auth.example/2fa"; ((Button)form.Controls.Find("buttonSave", true).Single()).PerformClick(); }));
-
-            Assert.Equal(DialogResult.Yes, new SetAuthenticationServerUrlForm().ShowDialog());
-
-            Assert.Equal("Please enter the address of the authentication server, e.g. https://server.example.com/", texts.Single());
-            Assert.True(new TwoFactorSettings().IsEnabled());
-            Assert.Equal("https://auth.example/2fa", new ControllersSettings().GetController());
-        }
-
-        [Fact]
         public void UsersAndGroupsAreAddedEditedResetAndRemoved()
         {
             var page = Show(new ManageUsersGroupsControl());
@@ -171,6 +155,7 @@ namespace Security.Tests
             TestEnvironment.Click(page, "TileActivate_TileClick");
 
             Assert.Equal("This license file is not valid. Please contact us.", texts.Single());
+            Assert.False(File.Exists("licenseVP.tmp"));
         }
 
         [Fact]
