@@ -11,22 +11,6 @@ namespace OneLicense
     /// </summary>
     internal static class LicenseUtils
     {
-        /// <summary>
-        /// Gets a temporary license file path.
-        /// </summary>
-        /// <returns>The temporary license file path.</returns>
-        internal static string GetTemporaryLicenseFile()
-        {
-            Directory.CreateDirectory(Path.GetTempPath());
-
-            // The sortable "s" format contains colons, which Windows file names cannot hold, so
-            // they become hyphens. Two calls in the same second return the same path.
-            string utcTime = DateTime.UtcNow.ToString("s").Replace(":", "-");
-            var temporaryLicenseFile = Path.Combine(Path.GetTempPath(), $"license-{utcTime}.lic");
-
-            return temporaryLicenseFile;
-        }
-
         internal static string GetTemporaryLicenseFile(string model)
         {
             Directory.CreateDirectory(Path.GetTempPath());
