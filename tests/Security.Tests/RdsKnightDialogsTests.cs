@@ -162,22 +162,8 @@ namespace Security.Tests
         {
             foreach (var start in new[] { (new string[0], "SettingsAndLicenseForm"), (new[] { "/securitymodes" }, "SecurityModesForm"), (new[] { "/homeland" }, "HomelandAccessProtectionForm") })
             {
-                string opened = null;
-                var timer = new Timer { Interval = 200 };
-                timer.Tick += (sender, e) =>
-                {
-                    Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible);
-                    if (form != null)
-                    {
-                        timer.Stop();
-                        opened = form.GetType().Name;
-                        form.Close();
-                    }
-                };
-                timer.Start();
                 // The program's own start, which runs the dialog until it is closed.
-                typeof(SettingsAndLicenseForm).Assembly.EntryPoint.Invoke(null, new object[] { start.Item1 });
-                Assert.Equal(start.Item2, opened);
+                Assert.Equal(start.Item2, TestEnvironment.DialogOpenedBy(() => typeof(SettingsAndLicenseForm).Assembly.EntryPoint.Invoke(null, new object[] { start.Item1 }), f => true));
             }
         }
 

@@ -149,11 +149,19 @@ namespace Security.Tests
         /// </summary>
         internal static string ActivationDialogOpenedBy(Action action)
         {
+            return DialogOpenedBy(action, f => f is OneLicense.LicenseActivationForm || f is OneLicense.LicenseOfflineActivationForm);
+        }
+
+        /// <summary>
+        /// Which form of those the filter takes the action opens (it is closed at once), or null.
+        /// </summary>
+        internal static string DialogOpenedBy(Action action, Func<Form, bool> isDialog)
+        {
             string opened = null;
             var timer = new Timer { Interval = 200 };
             timer.Tick += (sender, e) =>
             {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && (f is OneLicense.LicenseActivationForm || f is OneLicense.LicenseOfflineActivationForm));
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && isDialog(f));
                 if (form != null)
                 {
                     timer.Stop();
