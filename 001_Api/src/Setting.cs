@@ -821,7 +821,7 @@ namespace Api {
 					return "0|20|30|40|50|60|70|80|90|100|110|120|130|140|150|160" + "#" + Lang.Translate("SettingsDefs", Name + "--choices");
 
 				case SettingHtml5clientNowarnings:
-					return "false|true" + "#" + Lang.Translate("SettingsDefs", "yesno");
+					return "false|true" + "#" + Lang.Translate("SettingsDefs", "noyes");
 
 				case SettingHtml5clientSoftmobilekeyboard:
 					return "all|mobile|no" + "#" + Lang.Translate("SettingsDefs", "allmobileno");

@@ -102,8 +102,9 @@ namespace Api
         /// <returns>A base64 digital signature</returns>
         public static string ComputeHmacSha256(string message, string key) {
             byte[] messageBytes = Encoding.UTF8.GetBytes(message);
-            HMACSHA256 cryptographer = new HMACSHA256(Encoding.UTF8.GetBytes(key));
-            return Convert.ToBase64String(cryptographer.ComputeHash(messageBytes));
+            using (HMACSHA256 cryptographer = new HMACSHA256(Encoding.UTF8.GetBytes(key))) {
+                return Convert.ToBase64String(cryptographer.ComputeHash(messageBytes));
+            }
         }
     }
 }

@@ -30,6 +30,8 @@ namespace Security.Tests
             }
             Assert.Equal("uk|fr|gr|du|es|it|pt|pl|ru|kr|hu|cz|us|ch|tw|jp|ko|ar|fa|he|am#English|French|German|Dutch|Spanish|Italian|Portuguese (Brazil)|Polish|Russian|Ukrainian|Hungarian|Czech|English (United States)|Chinese (Simplified)|Chinese (Traditional)|Japanese|Korean|Arabic|Persian|Hebrew|Armenian",
                 settings[Setting.SettingAppcontrolLocalisationLang].GetSettingTypeDetails());
+            // Each value sits under its own label, whichever comes first.
+            Assert.Equal("false|true#No|Yes", settings[Setting.SettingHtml5clientNowarnings].GetSettingTypeDetails());
         }
 
         [Theory]
