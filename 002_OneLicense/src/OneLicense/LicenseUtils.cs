@@ -138,12 +138,13 @@ namespace OneLicense
 
                 // Any launch failure, such as a missing file or a cancelled elevation prompt,
                 // throws and is reported as false below.
-                Process process = Process.Start(startInfo);
-
-                if (wait)
+                using (Process process = Process.Start(startInfo))
                 {
-                    // Blocks the calling thread until the process exits.
-                    process.WaitForExit();
+                    if (wait)
+                    {
+                        // Blocks the calling thread until the process exits.
+                        process.WaitForExit();
+                    }
                 }
             }
             catch (Exception)

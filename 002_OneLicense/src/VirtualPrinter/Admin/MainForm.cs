@@ -136,7 +136,7 @@ namespace VirtualPrinter.Admin
 		
 		/// <summary>
 		/// If a page of the same type is already in the content cell, it is kept with its state and
-		/// the new instance is never added. A page of another type is removed first.
+		/// the new instance is disposed unshown. A page of another type is removed and disposed first.
 		/// </summary>
 		private void Display(AbstractControl control)
 		{
@@ -144,6 +144,7 @@ namespace VirtualPrinter.Admin
 			if (activeTabContent != null && activeTabContent.GetType() != control.GetType())
 			{
 				tableLayoutPanelMain.Controls.Remove(activeTabContent);
+				activeTabContent.Dispose();
 			}
 
 			if (activeTabContent == null || activeTabContent.GetType() != control.GetType())
@@ -152,6 +153,10 @@ namespace VirtualPrinter.Admin
 				
 				tableLayoutPanelMain.Controls.Add(control, 1, 2);
 				control.Focus();
+			}
+			else
+			{
+				control.Dispose();
 			}
 		}
 

@@ -65,7 +65,7 @@ namespace VirtualPrinter.Admin
                 oManagementScope.Connect();
 
                 SelectQuery oSelectQuery = new SelectQuery();
-                oSelectQuery.QueryString = "SELECT * FROM Win32_Printer WHERE DeviceID like '" + EscapeWql(sPrinterName) + "'";
+                oSelectQuery.QueryString = "SELECT * FROM Win32_Printer WHERE DeviceID = '" + EscapeWql(sPrinterName) + "'";
 
                 ManagementObjectSearcher oObjectSearcher = new ManagementObjectSearcher(oManagementScope, oSelectQuery);
                 return (oObjectSearcher.Get().Count > 0);

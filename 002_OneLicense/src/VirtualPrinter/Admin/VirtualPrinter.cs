@@ -43,7 +43,7 @@ namespace VirtualPrinter.Admin
 
             try
             {
-                Process p = Process.Start(new ProcessStartInfo(SetupServerPath)
+                using (Process p = Process.Start(new ProcessStartInfo(SetupServerPath)
                 {
                     Arguments = getUIParam(silent),
                     RedirectStandardOutput = true,
@@ -52,10 +52,12 @@ namespace VirtualPrinter.Admin
                     ErrorDialog = false,
                     WindowStyle = ProcessWindowStyle.Hidden,
                     WorkingDirectory = System.Environment.CurrentDirectory
-                });
-                // Blocks until the setup program exits; success is judged only by exit code 0.
-                p.WaitForExit();
-                return p.ExitCode == 0;
+                }))
+                {
+                    // Blocks until the setup program exits; success is judged only by exit code 0.
+                    p.WaitForExit();
+                    return p.ExitCode == 0;
+                }
             }
             catch (Exception ex)
             {
@@ -72,7 +74,7 @@ namespace VirtualPrinter.Admin
 
             try
             {
-                Process p = Process.Start(new ProcessStartInfo(SetupServerPath)
+                using (Process p = Process.Start(new ProcessStartInfo(SetupServerPath)
                 {
                     Arguments = "/uninstall " + getUIParam(silent),
                     RedirectStandardOutput = true,
@@ -81,9 +83,11 @@ namespace VirtualPrinter.Admin
                     ErrorDialog = false,
                     WindowStyle = ProcessWindowStyle.Hidden,
                     WorkingDirectory = System.Environment.CurrentDirectory
-                });
-                p.WaitForExit();
-                return p.ExitCode == 0;
+                }))
+                {
+                    p.WaitForExit();
+                    return p.ExitCode == 0;
+                }
             }
             catch (Exception ex)
             {
@@ -102,7 +106,7 @@ namespace VirtualPrinter.Admin
 
             try
             {
-                Process p = Process.Start(new ProcessStartInfo(SetupServerPath)
+                using (Process p = Process.Start(new ProcessStartInfo(SetupServerPath)
                 {
                     Arguments = "/update " + getUIParam(silent),
                     RedirectStandardOutput = true,
@@ -111,9 +115,11 @@ namespace VirtualPrinter.Admin
                     ErrorDialog = false,
                     WindowStyle = ProcessWindowStyle.Hidden,
                     WorkingDirectory = System.Environment.CurrentDirectory
-                });
-                p.WaitForExit();
-                return p.ExitCode == 0;
+                }))
+                {
+                    p.WaitForExit();
+                    return p.ExitCode == 0;
+                }
             }
             catch (Exception ex)
             {

@@ -63,7 +63,7 @@ namespace VirtualPrinter.Admin
                 {
                     log.Debug("Try installing Virtual Printer (Server)");
 
-                    Process p = Process.Start(new ProcessStartInfo(SetupServerPath)
+                    using (Process p = Process.Start(new ProcessStartInfo(SetupServerPath)
                     {
                         Arguments = getUIParam(silent),
                         // Set RedirectStandardOutput in order for lsass process to stay open until windows closed
@@ -74,11 +74,13 @@ namespace VirtualPrinter.Admin
                         ErrorDialog = false,
                         WindowStyle = ProcessWindowStyle.Hidden,
                         WorkingDirectory = Environment.CurrentDirectory
-                    });
-                    // Waits with no timeout, so the caller blocks for the whole setup run. Exit
-                    // code 0 counts as success.
-                    p.WaitForExit();
-                    isInstalled = (p.ExitCode == 0);
+                    }))
+                    {
+                        // Waits with no timeout, so the caller blocks for the whole setup run. Exit
+                        // code 0 counts as success.
+                        p.WaitForExit();
+                        isInstalled = (p.ExitCode == 0);
+                    }
                 }
             }
             catch (Exception e)
@@ -106,7 +108,7 @@ namespace VirtualPrinter.Admin
             log.Debug("Universal printer is installed");
             try
             {
-                Process p = Process.Start(new ProcessStartInfo(SetupServerPath)
+                using (Process p = Process.Start(new ProcessStartInfo(SetupServerPath)
                 {
                     Arguments = "/uninstall " + getUIParam(silent),
                     // Set RedirectStandardOutput in order for lsass process to stay open until windows closed
@@ -117,9 +119,11 @@ namespace VirtualPrinter.Admin
                     ErrorDialog = false,
                     WindowStyle = ProcessWindowStyle.Hidden,
                     WorkingDirectory = Environment.CurrentDirectory
-                });
-                p.WaitForExit();
-                return (p.ExitCode == 0);
+                }))
+                {
+                    p.WaitForExit();
+                    return (p.ExitCode == 0);
+                }
             }
             catch (Exception e)
             {
@@ -145,7 +149,7 @@ namespace VirtualPrinter.Admin
 
             try
             {
-                Process p = Process.Start(new ProcessStartInfo(SetupServerPath)
+                using (Process p = Process.Start(new ProcessStartInfo(SetupServerPath)
                 {
                     Arguments = "/update " + getUIParam(silent),
                     // Set RedirectStandardOutput in order for lsass process to stay open until windows closed
@@ -156,9 +160,11 @@ namespace VirtualPrinter.Admin
                     ErrorDialog = false,
                     WindowStyle = ProcessWindowStyle.Hidden,
                     WorkingDirectory = Environment.CurrentDirectory
-                });
-                p.WaitForExit();
-                return (p.ExitCode == 0);
+                }))
+                {
+                    p.WaitForExit();
+                    return (p.ExitCode == 0);
+                }
             }
             catch (Exception e)
             {

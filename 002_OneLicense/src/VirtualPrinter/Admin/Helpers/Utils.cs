@@ -46,10 +46,12 @@ namespace VirtualPrinter.Admin.Helpers
                 {
                     startInfo.CreateNoWindow = true;
                 }
-                Process p = Process.Start(startInfo);
-                if (wait)
+                using (Process p = Process.Start(startInfo))
                 {
-                    p.WaitForExit();
+                    if (wait)
+                    {
+                        p.WaitForExit();
+                    }
                 }
             }
             catch (Exception e)
