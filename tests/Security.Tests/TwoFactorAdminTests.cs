@@ -83,6 +83,18 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void CancellingTheEditOfTheAuthenticationServerUrlKeepsTheApplicationServerMode()
+        {
+            TwoFactorSettings.Enable();
+            ControllersSettings.SetRole("Application");
+            ControllersSettings.SetController("https://auth.example/");
+            TestEnvironment.Script(("SetAuthenticationServerUrlForm", form => ((Button)form.CancelButton).PerformClick()));
+            TestEnvironment.Click(new HomeControl(), "ButtonEdit_Click");
+            Assert.True(new TwoFactorSettings().IsEnabled());
+            Assert.Equal("https://auth.example/", new ControllersSettings().GetController());
+        }
+
+        [Fact]
         public void UsersAndGroupsAreAddedEditedResetAndRemoved()
         {
             var page = Show(new ManageUsersGroupsControl());
@@ -110,6 +122,17 @@ namespace Security.Tests
             member = TwoFactorMember.GetAll().First();
             Assert.Equal(("App", "", false), (member.ReceiveBy, member.PhoneNumber, member.IsActivated));
             Assert.False(new TwoFactorSecrets().TryGetSecret(user, "PLACEHOLDER_PASSWORD", out _));
+
+            // An app user who has enrolled keeps the secret when saved unchanged.
+            member.SetSecret("PLACEHOLDER_PASSWORD", "JBSWY3DPEHPK3PXP");
+            member.Activate();
+            page = Show(new ManageUsersGroupsControl());
+            list = page.Controls.Find("listViewUsersGroups", true).Cast<ListView>().Single();
+            Select(list, user);
+            TestEnvironment.Script(("UserForm", form => ((Button)form.Controls.Find("buttonEditUser", true).Single()).PerformClick()));
+            TestEnvironment.Click(page, "ButtonEdit_Click");
+            Assert.True(TwoFactorMember.GetAll().First().IsActivated);
+            Assert.True(new TwoFactorSecrets().TryGetSecret(user, "PLACEHOLDER_PASSWORD", out _));
 
             foreach (ListViewItem item in list.Items) item.Selected = true;
             TestEnvironment.Script(TestEnvironment.Box("Yes"));

@@ -1,5 +1,9 @@
 using System;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
 using System.Security.Cryptography;
+using System.Threading;
 using TwoFactor.Common;
 using TwoFactor.Common.TwoFactor;
 using Xunit;
@@ -22,6 +26,34 @@ namespace Security.Tests
             // printf secret-token | openssl enc -aes-256-cbc -pbkdf2 -salt -pass pass:pw -base64 -A
             Assert.True(TwoFactorSecrets.TryDecrypt("U2FsdGVkX1/ucPZquigHijmRNkHpwS0eAlNABcrUUtk=", "pw", out string token));
             Assert.Equal("secret-token", token);
+        }
+
+        [Fact]
+        public void WithoutAChosenLanguageTheSystemCultureFindsItsLanguageFile()
+        {
+            string file = Path.Combine(Product.UserDesktopFilesPath, "langch.ini");
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            File.WriteAllText(file, "[twofactor]\n");
+            try
+            {
+                ResetLanguages();
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("zh-CN");
+                Assert.Equal("zh-cn", Lang.Current);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+                File.Delete(file);
+                ResetLanguages();
+            }
+        }
+
+        /// <summary>
+        /// Lang lists the language files once per process.
+        /// </summary>
+        private static void ResetLanguages()
+        {
+            typeof(Lang).GetField("_langs", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
         [Fact]

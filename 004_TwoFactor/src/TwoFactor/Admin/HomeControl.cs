@@ -190,20 +190,21 @@ namespace TwoFactor.Admin
       if (radioButtonApplications.Checked)
       {
         // The dialog saves the URL itself, and it is read back only when the dialog returns Yes.
-        SetAuthenticationServerUrlForm form = new SetAuthenticationServerUrlForm();
-
-        if (form.ShowDialog() == DialogResult.Yes)
+        using (SetAuthenticationServerUrlForm form = new SetAuthenticationServerUrlForm())
         {
-          string url = new TwoFactor.Common.ControllersSettings().GetController();
+          if (form.ShowDialog() == DialogResult.Yes)
+          {
+            string url = new TwoFactor.Common.ControllersSettings().GetController();
 
-          RefreshComponents(true, url);
-        }
-        else
-        {
-          // Any other result falls back to Disabled, which clears role and controller. Edit comes
-          // through here too, so cancelling an edit also turns 2FA off.
-          radioButtonDisabled.Checked = true;
-          RadioButtonDisabled_CheckedChanged(radioButtonDisabled, EventArgs.Empty);
+            RefreshComponents(true, url);
+          }
+          else if (sender != buttonEdit)
+          {
+            // Any other result falls back to Disabled, which clears role and controller. A
+            // cancelled Edit keeps the mode and its URL as they were.
+            radioButtonDisabled.Checked = true;
+            RadioButtonDisabled_CheckedChanged(radioButtonDisabled, EventArgs.Empty);
+          }
         }
       }
     }

@@ -142,6 +142,7 @@ namespace TwoFactor.Admin
                 buttonEdit.Enabled = false;
                 buttonResetSecret.Enabled = false;
                 buttonRemove.Enabled = false;
+                buttonSendSms.Enabled = false;
             }
         }
 
@@ -318,8 +319,8 @@ namespace TwoFactor.Admin
                                 // This block runs after the activation block, so a user just
                                 // activated for SMS with a valid number is not reset here. A reset
                                 // happens when the method changed to something other than SMS, or
-                                // when the stored number is invalid.
-                                if ((!member.ReceiveCodeBySMS && !member.ReceiveBy.Equals(oldReceiveBy)) || !TwilioConfiguration.IsValidInternationalPhoneNumber(member.PhoneNumber))
+                                // when codes go by SMS to an invalid number.
+                                if ((!member.ReceiveCodeBySMS && !member.ReceiveBy.Equals(oldReceiveBy)) || (member.ReceiveCodeBySMS && !TwilioConfiguration.IsValidInternationalPhoneNumber(member.PhoneNumber)))
                                 {
                                     //resets secret
                                     member.ResetSecret();

@@ -86,7 +86,7 @@ namespace TwoFactor.Admin
             this.textBoxPhoneNumber.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.textBoxPhoneNumber.Location = new System.Drawing.Point(245, 89);
             this.textBoxPhoneNumber.Margin = new System.Windows.Forms.Padding(5, 3, 3, 3);
-            this.textBoxPhoneNumber.MaxLength = 15;
+            this.textBoxPhoneNumber.MaxLength = 32;
             this.textBoxPhoneNumber.Name = "textBoxPhoneNumber";
             this.textBoxPhoneNumber.Size = new System.Drawing.Size(254, 22);
             this.textBoxPhoneNumber.TabIndex = 5;

@@ -124,12 +124,12 @@ namespace TwoFactor.Common
 			
 			if (string.IsNullOrEmpty(lang) || AvailableLangs.ContainsKey(lang) == false)
 			{
-				// Fallback on the operating system language
-				lang = Thread.CurrentThread.CurrentCulture.IetfLanguageTag;
+				// Fallback on the operating system language, lower-cased like the keys (zh-CN => zh-cn)
+				lang = Thread.CurrentThread.CurrentCulture.IetfLanguageTag.ToLowerInvariant();
 				if (AvailableLangs.ContainsKey(lang) == false && Thread.CurrentThread.CurrentCulture.Parent != null)
 				{
 					// Fallback on the parent culture
-					lang = Thread.CurrentThread.CurrentCulture.Parent.IetfLanguageTag;
+					lang = Thread.CurrentThread.CurrentCulture.Parent.IetfLanguageTag.ToLowerInvariant();
 					// E.g.: fr-CH(fr-Switzerland) => fr
 				}
 			}
