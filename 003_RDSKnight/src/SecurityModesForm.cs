@@ -99,8 +99,9 @@ namespace RDS_Knight
 
 		void buttonCustomize_Click(object sender, EventArgs e)
 		{
-			CustomSecurityLevelForm form = new CustomSecurityLevelForm(CurrentUserSettings);
-			form.ShowDialog();
+			using (CustomSecurityLevelForm form = new CustomSecurityLevelForm(CurrentUserSettings)) {
+				form.ShowDialog();
+			}
 			// Save runs whatever the dialog returns.
 			Save();
 		}

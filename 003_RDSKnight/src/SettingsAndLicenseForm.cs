@@ -191,8 +191,10 @@ namespace RDS_Knight
 
         private void buttonUsersWhitelist_Click(object sender, EventArgs e)
         {
-            UsersWhitelistForm usersWhitelistForm = new UsersWhitelistForm();
-            usersWhitelistForm.ShowDialog();
+            using (UsersWhitelistForm usersWhitelistForm = new UsersWhitelistForm())
+            {
+                usersWhitelistForm.ShowDialog();
+            }
         }
 
         private void buttonPinCode_Click(object sender, EventArgs e)

@@ -132,6 +132,14 @@ namespace RDS_Knight
         //backgorund thread finished
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                // The lists could not be read: the error is told and no stale list stays under
+                // the new title.
+                Users = new List<RDS_Knight_Common.UserOrGroup>();
+                Groups = new List<RDS_Knight_Common.UserOrGroup>();
+                MessageBox.Show(e.Error.Message, ParentForm.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             // The radios are re-enabled only after the tree is rebuilt, so no new load can replace
             // Users or Groups while they are being read.
             RefreshUsersAndGroups();

@@ -112,6 +112,14 @@ namespace Security.Tests
                 Assert.Equal(3, level.Value);
                 var stored = UserSettings.LoadFor(UserOrGroup.GetAllLocalGroups().Single(g => g.ShortName == "users")).Values["SecurityMode"];
                 Assert.Equal(("yes", "kiosk", "no", "yes", ((1 << 26) - 2).ToString()), (stored["Enabled"], stored["Name"], stored["NoDesktop"], stored["NoRun"], stored["DisksHide"]));
+
+                // A list that cannot be read is told, and no other list stays in its place.
+                var texts = new List<string>();
+                TestEnvironment.Script(TestEnvironment.Box("OK", texts));
+                var list = Descendants(form).OfType<UsersAndGroupsListControl>().Single();
+                list.GetType().GetMethod("backgroundWorker_RunWorkerCompleted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { list, new System.ComponentModel.RunWorkerCompletedEventArgs(null, new Exception("The domain cannot be reached."), false) });
+                Assert.Equal("The domain cannot be reached.", texts.Single());
+                Assert.Empty(tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()));
             }
         }
 
